@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class BananaCollision : MonoBehaviour
+{
+    public GameObject Banana;
+    public static int Banana_Score;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        
+        // Destroys the assigned Banana object whatever collider enters, then adds one to the
+        // shared score.
+        Destroy(Banana.gameObject);
+        Banana_Score++;
+    }
+}
