@@ -50,14 +50,14 @@ namespace UnityEngine
             {
                 Transform t = rb.transform;
                 Collider2D own = rb.GetComponent<Collider2D>();
-                float bottom = t.position.y - t.localScale.y / 2;
+                float above = t.position.y;
                 rb.velocity.y -= 9.81f * rb.gravityScale * deltaTime;
                 t.position += new Vector3(rb.velocity.x, rb.velocity.y, 0) * deltaTime;
-                // A falling solid body comes to rest on top of a solid collider that it was above.
+                // A falling solid body whose center was above a solid collider's top comes to rest on it.
                 foreach (Collider2D c in colliders)
                 {
                     float top = c.bounds.center.y + c.bounds.size.y / 2;
-                    if (own != null && !own.isTrigger && !c.isTrigger && c != own && rb.velocity.y <= 0 && bottom >= top - 0.01f && Overlap(own.bounds, c.bounds))
+                    if (own != null && !own.isTrigger && !c.isTrigger && c != own && rb.velocity.y <= 0 && above >= top && Overlap(own.bounds, c.bounds))
                     {
                         t.position = new Vector3(t.position.x, top + t.localScale.y / 2, t.position.z);
                         rb.velocity.y = 0;
