@@ -81,16 +81,11 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(original.name) { tag = original.tag, layer = original.layer };
             copy.components = original.components.Select(c => c.Copy(copy)).ToList();
-            // Fields that referred to the original, or to one of its components, refer to the copy's.
+            // Fields that referred to the original refer to the copy.
             foreach (Component c in copy.components)
                 foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                {
-                    object value = f.GetValue(c);
-                    if (value == original)
+                    if (f.GetValue(c) == original)
                         f.SetValue(c, copy);
-                    else if (value is Component k && k.gameObject == original)
-                        f.SetValue(c, copy.components[original.components.IndexOf(k)]);
-                }
             copy.transform.position = position;
             return copy;
         }
