@@ -20,9 +20,12 @@ public class BananaCollision : MonoBehaviour
     void OnTriggerEnter2D(Collider2D collision)
     {
         
-        // Destroys the assigned Banana object whatever collider enters, then adds one to the
+        // Only the player collects: destroys the assigned Banana object, then adds one to the
         // shared score.
-        Destroy(Banana.gameObject);
-        Banana_Score++;
+        if (collision.gameObject.CompareTag("Player"))
+        {
+            Destroy(Banana.gameObject);
+            Banana_Score++;
+        }
     }
 }

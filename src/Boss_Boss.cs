@@ -37,7 +37,7 @@ public class Boss_Boss : MonoBehaviour
         else if (Boss.transform.position.x <= -10 && Boss.transform.position.y >=5)
         {
             BossTrigger = 4;
-            renderer.flipX = true;
+            renderer.flipX = false;
         }
 
 

@@ -8,6 +8,9 @@ public class CameraController : MonoBehaviour
 
     void Update()
     {
+        // Nothing to follow once the player's object is destroyed.
+        if (Player == null)
+            return;
         // The camera never goes left of x 4 and stops following past x 50. It is fixed at z -10 so
         // sprites at z 0 stay in view.
         if(Player.position.x <= 4)
