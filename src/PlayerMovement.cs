@@ -55,8 +55,8 @@ public class PlayerMovement : MonoBehaviour
         }
 
 
-        float hDircetion = Input.GetAxis("Horizontal"); //水平移動
-        transform.position += new Vector3(Time.deltaTime * hDircetion * Movespeed, 0, 0);
+        float hDirection = Input.GetAxis("Horizontal"); //水平移動
+        transform.position += new Vector3(Time.deltaTime * hDirection * Movespeed, 0, 0);
         if (Input.GetKeyDown("space") && IsGrounded()) //跳躍
         {
             // A fixed upward speed of 10 is used here, not JumpForce.
@@ -68,13 +68,13 @@ public class PlayerMovement : MonoBehaviour
             Instantiate(Fire, transform.position, Quaternion.identity);
         }
 
-        if (hDircetion > 0f)
+        if (hDirection > 0f)
         {
             Animator.SetInteger("state", 1);
             FireMove = 1;
             renderer.flipX = false;
         }
-        else if (hDircetion < 0f)
+        else if (hDirection < 0f)
         {
             FireMove = -1;
             renderer.flipX = true;
