@@ -4,7 +4,7 @@ public class BoxCollision : MonoBehaviour
 {
     public GameObject gameObject;
     public GameObject Banana;
-    int i;
+    int stayCount;
 
     // Start is called before the first frame update
     void Start()
@@ -13,9 +13,9 @@ public class BoxCollision : MonoBehaviour
     }
     void OnTriggerStay2D(Collider2D collision)
     {
-        i++;
+        stayCount++;
         // Counts physics steps while anything stays in the trigger, so the box breaks after five.
-        if(i>=5)
+        if(stayCount>=5)
         {
             Destroy(gameObject);
             // The position is read after Destroy, which only takes effect at the end of the frame.

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class StopAndChange : MonoBehaviour
 {
     public GameObject player;
-    int i;
+    int carrying;
     // Start is called before the first frame update
     void Start()
     {
@@ -14,7 +14,7 @@ public class StopAndChange : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(i==1)
+        if(carrying==1)
         {
             // After the trigger, the player is carried right at 15 units per second until x 60
             // loads scene 3.
@@ -29,7 +29,7 @@ public class StopAndChange : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("Player"))
         {
-            i = 1;
+            carrying = 1;
         }
 
     }
